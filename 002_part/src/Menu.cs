@@ -92,6 +92,7 @@ public class Menu : MonoBehaviour
     sound = PlayerPrefs.GetFloat("sound", 0.5f);
     transform.Find("sound").audio.volume = sound;
     url = "http://www.game-site.example";
+    urlRate = "http://www.game-site.example/rate";
     resFactor = (int)((screenWidth >= 900) ? (1) : (2));
     useGUILayout = false;
     black = (Texture2D)Resources.Load("level/black");
