@@ -14,12 +14,13 @@ public class PlatformController : MonoBehaviour
 
   public void Start() {
     start = transform.position;
+    current.z = start.z;
     target = transform.Find("target").position;
     // For a diagonal path the y speed is scaled by dy/dx so both axes arrive together; e.g. dx 4,
-    // dy 2 gives factor 0.5. A negative ratio is possible.
+    // dy 2 gives factor 0.5. It is a ratio of speeds, so its size is taken.
     if ((start - target).x != 0 && (start - target).y != 0)
     {
-      speedFactor = (start - target).y / (start - target).x;
+      speedFactor = Mathf.Abs((start - target).y / (start - target).x);
     }
   }
 
@@ -45,7 +46,6 @@ public class PlatformController : MonoBehaviour
       }
     }
 
-    // current.z is never set, so it stays 0 and the platform's z is set to 0 on the first frame.
     current.x = Mathf.MoveTowards(transform.position.x, wanted.x, speed * Time.deltaTime);
     current.y = Mathf.MoveTowards(transform.position.y, wanted.y, (speed * speedFactor) * Time.deltaTime);
     transform.position = current;
