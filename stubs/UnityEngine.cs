@@ -179,7 +179,7 @@ namespace UnityEngine
       behaviours.ForEach(b => Send(b, "Update"));
       foreach (IEnumerator routine in running)
       {
-        if (coroutines.Contains(routine) && !routine.MoveNext())
+        if (!routine.MoveNext())
         {
           coroutines.Remove(routine);
         }
