@@ -473,38 +473,33 @@ public class Menu : MonoBehaviour
     }
 
     {
-      Color _ = rateGUI.color;
-      int __;
-      _.a = __ = 0;
-      rateGUI.color = _;
+      Color color = rateGUI.color;
+      color.a = 0;
+      rateGUI.color = color;
     }
 
     {
-      Vector3 _ = optionsScreen.position;
-      int __;
-      _.y = __ = 1;
-      optionsScreen.position = _;
+      Vector3 position = optionsScreen.position;
+      position.y = 1;
+      optionsScreen.position = position;
     }
 
     {
-      Vector3 _ = infoScreen.position;
-      int __;
-      _.y = __ = 1;
-      infoScreen.position = _;
+      Vector3 position = infoScreen.position;
+      position.y = 1;
+      infoScreen.position = position;
     }
 
     {
-      Vector3 _ = menuScreen.position;
-      int __;
-      _.y = __ = 1;
-      menuScreen.position = _;
+      Vector3 position = menuScreen.position;
+      position.y = 1;
+      menuScreen.position = position;
     }
 
     {
-      Color _ = backGUI.color;
-      int __;
-      _.a = __ = 1;
-      backGUI.color = _;
+      Color color = backGUI.color;
+      color.a = 1;
+      backGUI.color = color;
     }
 
     // Going back to the menu hides the back button again, because only the sub-screens use it.
@@ -514,17 +509,15 @@ public class Menu : MonoBehaviour
       options = false;
       credits = false;
       {
-        Vector3 _ = menuScreen.position;
-        int __;
-        _.y = __ = 0;
-        menuScreen.position = _;
+        Vector3 position = menuScreen.position;
+        position.y = 0;
+        menuScreen.position = position;
       }
 
       {
-        Color _ = backGUI.color;
-        int __;
-        _.a = __ = 0;
-        backGUI.color = _;
+        Color color = backGUI.color;
+        color.a = 0;
+        backGUI.color = color;
       }
 
       bgGUI.texture = (Texture)menuBG[0];
@@ -564,10 +557,9 @@ public class Menu : MonoBehaviour
             {
               info = true;
               {
-                Vector3 _ = infoScreen.position;
-                int __;
-                _.y = __ = 0;
-                infoScreen.position = _;
+                Vector3 position = infoScreen.position;
+                position.y = 0;
+                infoScreen.position = position;
               }
 
               bgGUI.texture = (Texture)menuBG[1];
@@ -580,10 +572,9 @@ public class Menu : MonoBehaviour
                 options = true;
                 bgGUI.texture = (Texture)menuBG[2];
                 {
-                  Vector3 _ = optionsScreen.position;
-                  int __;
-                  _.y = __ = 0;
-                  optionsScreen.position = _;
+                  Vector3 position = optionsScreen.position;
+                  position.y = 0;
+                  optionsScreen.position = position;
                 }
               }
 
@@ -594,10 +585,9 @@ public class Menu : MonoBehaviour
                   credits = true;
                   bgGUI.texture = (Texture)menuBG[3];
                   {
-                    Color _ = rateGUI.color;
-                    int __;
-                    _.a = __ = 1;
-                    rateGUI.color = _;
+                    Color color = rateGUI.color;
+                    color.a = 1;
+                    rateGUI.color = color;
                   }
                 }
               }
@@ -635,10 +625,9 @@ public class Menu : MonoBehaviour
 
   public void OnGUI() {
     {
-      Color _ = GUI.color;
-      int __;
-      _.a = __ = 1;
-      GUI.color = _;
+      Color color = GUI.color;
+      color.a = 1;
+      GUI.color = color;
     }
 
     if (options)
@@ -656,10 +645,9 @@ public class Menu : MonoBehaviour
     {
       // The black overlay is drawn last with the fade alpha so that it covers everything; the
       // alpha is set back to 1 at the top of the next call.
-      Color _ = GUI.color;
-      float __;
-      _.a = __ = alpha;
-      GUI.color = _;
+      Color color = GUI.color;
+      color.a = alpha;
+      GUI.color = color;
     }
 
     GUI.DrawTexture(new Rect(0, 0, screenWidth, screenHeight), black);
