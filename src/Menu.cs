@@ -81,8 +81,8 @@ public class Menu : MonoBehaviour
   /// resolution seen at load time and does not follow a later resize or rotation.
   /// </summary>
   public void Awake() {
-    screenWidth = (float)Screen.width;
-    screenHeight = (float)Screen.height;
+    screenWidth = Screen.width;
+    screenHeight = Screen.height;
     // Loads all textures and the clip by path under Resources; a missing asset returns null, and
     // the GUITexture is then assigned null without an error.
     button = (AudioClip)Resources.Load("audio/button");
@@ -93,7 +93,7 @@ public class Menu : MonoBehaviour
     transform.Find("sound").audio.volume = sound;
     url = "http://www.game-site.example";
     urlRate = "http://www.game-site.example/rate";
-    resFactor = (int)((screenWidth >= 900) ? (1) : (2));
+    resFactor = (screenWidth >= 900) ? 1 : 2;
     useGUILayout = false;
     black = (Texture2D)Resources.Load("level/black");
     // Reads 0 when the key is unset, so the suisse textures are the default; every nonzero value
@@ -173,8 +173,6 @@ public class Menu : MonoBehaviour
     creditsGUI = (GUITexture)menuScreen.Find("credits").GetComponent(typeof(GUITexture));
     linkGUI = (GUITexture)menuScreen.Find("link").GetComponent(typeof(GUITexture));
     startGUI = (GUITexture)menuScreen.Find("start").GetComponent(typeof(GUITexture));
-    // Assigns linkGUI a second time with the same value as two lines above.
-    linkGUI = (GUITexture)menuScreen.Find("link").GetComponent(typeof(GUITexture));
     suisseGUI = (GUITexture)optionsScreen.Find("suisse").GetComponent(typeof(GUITexture));
     britainGUI = (GUITexture)optionsScreen.Find("britain").GetComponent(typeof(GUITexture));
     infoGUI.texture = infoBtn[0];
@@ -436,9 +434,8 @@ public class Menu : MonoBehaviour
       }
 
       // The strip is moved in viewport units, so one screen width of offset is 1.0 in position.x.
-      float x = currentX / screenWidth;
       Vector3 pos = infoScreen.position;
-      pos.x = x;
+      pos.x = currentX / screenWidth;
       infoScreen.position = pos;
     }
   }
@@ -520,7 +517,7 @@ public class Menu : MonoBehaviour
         backGUI.color = color;
       }
 
-      bgGUI.texture = (Texture)menuBG[0];
+      bgGUI.texture = menuBG[0];
     }
 
     else
@@ -562,7 +559,7 @@ public class Menu : MonoBehaviour
                 infoScreen.position = position;
               }
 
-              bgGUI.texture = (Texture)menuBG[1];
+              bgGUI.texture = menuBG[1];
             }
 
             else
@@ -570,7 +567,7 @@ public class Menu : MonoBehaviour
               if (type == "options")
               {
                 options = true;
-                bgGUI.texture = (Texture)menuBG[2];
+                bgGUI.texture = menuBG[2];
                 {
                   Vector3 position = optionsScreen.position;
                   position.y = 0;
@@ -583,7 +580,7 @@ public class Menu : MonoBehaviour
                 if (type == "credits")
                 {
                   credits = true;
-                  bgGUI.texture = (Texture)menuBG[3];
+                  bgGUI.texture = menuBG[3];
                   {
                     Color color = rateGUI.color;
                     color.a = 1;
