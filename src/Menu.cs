@@ -232,7 +232,7 @@ public class Menu : MonoBehaviour
           touchSuisse = SetTouch(((screenWidth / 100) * 30), ((screenWidth / 100) * 50), ((screenHeight / 100) * 0), ((screenHeight / 100) * 20));
           touchBritain = SetTouch(((screenWidth / 100) * 50), ((screenWidth / 100) * 70), ((screenHeight / 100) * 0), ((screenHeight / 100) * 20));
           // Records the slider values at the first touch frame so a change can be detected;
-          // changedSlider stays true until a change is saved.
+          // changedSlider stays true until an effect change is saved.
           if (!changedSlider)
           {
             effectOld = effect;
@@ -252,7 +252,7 @@ public class Menu : MonoBehaviour
           if (sound != soundOld)
           {
             Save();
-            changedSlider = false;
+            soundOld = sound;
           }
 
           if (touchSuisse)

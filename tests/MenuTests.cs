@@ -95,7 +95,7 @@ public class MenuTests
     Assert.Equal(450 / 700f, PlayerPrefs.GetFloat("effect", 1), 4);
     Assert.Contains("PlayOneShot button 0.64", output.ToString());
     float sound = PlayerPrefs.GetFloat("sound", 0.5f);
-    Assert.NotEqual(0.5f, sound);
+    Assert.Equal(250 / 700f, sound, 4);
     Assert.Equal(sound, ((AudioSource)GameObject.Find("sound").GetComponent(typeof(AudioSource))).volume);
   }
 
